@@ -167,7 +167,7 @@ namespace Sudoku.Controls
 
 		protected override void OnPaint(System.Windows.Forms.PaintEventArgs e)
 		{
-            ControlPaint.DrawBorder3D(this.CreateGraphics(), new Rectangle(0, 0, this.Width, this.Height), Border3DStyle.Raised, Border3DSide.All);
+            using (Graphics g = this.CreateGraphics()) ControlPaint.DrawBorder3D(g, new Rectangle(0, 0, this.Width, this.Height), Border3DStyle.Raised, Border3DSide.All);
             if (HasNumber) DrawTextButton();
             base.OnPaint(e);
         }
@@ -176,7 +176,7 @@ namespace Sudoku.Controls
 		{
             // Pressed look. A filled cell then redraws its digit, and its RaisedInner border is
             // drawn over the sunken one.
-            ControlPaint.DrawBorder3D(this.CreateGraphics(), new Rectangle(0, 0, this.Width, this.Height), Border3DStyle.Sunken, Border3DSide.All);
+            using (Graphics g = this.CreateGraphics()) ControlPaint.DrawBorder3D(g, new Rectangle(0, 0, this.Width, this.Height), Border3DStyle.Sunken, Border3DSide.All);
             if (HasNumber) DrawTextButton();
             base.OnMouseDown(e);
         }
@@ -184,7 +184,7 @@ namespace Sudoku.Controls
 
         protected override void OnMouseUp(System.Windows.Forms.MouseEventArgs e)
 		{
-            ControlPaint.DrawBorder3D(this.CreateGraphics(), new Rectangle(0, 0, this.Width, this.Height), Border3DStyle.Raised, Border3DSide.All);
+            using (Graphics g = this.CreateGraphics()) ControlPaint.DrawBorder3D(g, new Rectangle(0, 0, this.Width, this.Height), Border3DStyle.Raised, Border3DSide.All);
             if (HasNumber) DrawTextButton();
             base.OnMouseUp(e);
         }
@@ -250,24 +250,28 @@ namespace Sudoku.Controls
 		{
             if (HasNumber)
             {
-                ControlPaint.DrawBorder3D(this.CreateGraphics(), new Rectangle(0, 0, this.Width, this.Height), Border3DStyle.RaisedInner, Border3DSide.All);
-                float Left = 0f;
-                float Top = 0f;
+                using (Graphics g = this.CreateGraphics())
+                using (Font ArialBold = new Font("Arial", 16, FontStyle.Bold))
+                using (StringFormat _format = new StringFormat())
+                using (SolidBrush BlackBrush = new SolidBrush(System.Drawing.Color.Black))
+                {
+                    ControlPaint.DrawBorder3D(g, new Rectangle(0, 0, this.Width, this.Height), Border3DStyle.RaisedInner, Border3DSide.All);
+                    float Left = 0f;
+                    float Top = 0f;
 
-                Font ArialBold = new Font("Arial", 16, FontStyle.Bold);
-                // The text is measured within the cell width and then centred. A 32-pixel cell
-                // with text measured 20 wide gives Left = (32 - 20) / 2 = 6.
-                SizeF theSize = this.CreateGraphics().MeasureString(this.Number, ArialBold, Convert.ToInt32(this.Width));
-                Left = (this.Width - theSize.Width) / 2;
-                Top = (this.Height - theSize.Height) / 2;
-                StringFormat _format = new StringFormat();
-                _format.Alignment = StringAlignment.Center;
+                    // The text is measured within the cell width and then centred. A 32-pixel cell
+                    // with text measured 20 wide gives Left = (32 - 20) / 2 = 6.
+                    SizeF theSize = g.MeasureString(this.Number, ArialBold, Convert.ToInt32(this.Width));
+                    Left = (this.Width - theSize.Width) / 2;
+                    Top = (this.Height - theSize.Height) / 2;
+                    _format.Alignment = StringAlignment.Center;
 
-                this.CreateGraphics().DrawString(this.Number, ArialBold, new SolidBrush(System.Drawing.Color.Black), new RectangleF(Left, Top, theSize.Width, theSize.Height), _format);
+                    g.DrawString(this.Number, ArialBold, BlackBrush, new RectangleF(Left, Top, theSize.Width, theSize.Height), _format);
+                }
             }
             else
             {
-                ControlPaint.DrawBorder3D(this.CreateGraphics(), new Rectangle(0, 0, this.Width, this.Height), Border3DStyle.Raised, Border3DSide.All);
+                using (Graphics g = this.CreateGraphics()) ControlPaint.DrawBorder3D(g, new Rectangle(0, 0, this.Width, this.Height), Border3DStyle.Raised, Border3DSide.All);
                 // An emptied cell takes keyboard focus, so the next digit typed goes to it.
                 this.Focus();
             }
