@@ -21,7 +21,7 @@ namespace Sudoku.Controls
 		private TextButton btn22;
 		private TextButton btn21;
 		private TextButton btn20;
-		private TextButton btn13;
+		private TextButton btn12;
 		private TextButton btn11;
 		private TextButton btn10;
 		private TextButton btn02;
@@ -59,7 +59,7 @@ namespace Sudoku.Controls
 			this.btn22 = new TextButton();
 			this.btn21 = new TextButton();
 			this.btn20 = new TextButton();
-			this.btn13 = new TextButton();
+			this.btn12 = new TextButton();
 			this.btn11 = new TextButton();
 			this.btn10 = new TextButton();
 			this.btn02 = new TextButton();
@@ -73,7 +73,7 @@ namespace Sudoku.Controls
 			this.grpSudoku.Controls.Add(this.btn22);
 			this.grpSudoku.Controls.Add(this.btn21);
 			this.grpSudoku.Controls.Add(this.btn20);
-			this.grpSudoku.Controls.Add(this.btn13);
+			this.grpSudoku.Controls.Add(this.btn12);
 			this.grpSudoku.Controls.Add(this.btn11);
 			this.grpSudoku.Controls.Add(this.btn10);
 			this.grpSudoku.Controls.Add(this.btn02);
@@ -125,18 +125,18 @@ namespace Sudoku.Controls
 			this.btn20.Filled += new tbFilledEventHandler(TextButton_Filled);
 			this.btn20.Cleared += new tbClearedEventHandler(TextButton_Cleared);
 			// 
-			// btn13
+			// btn12
 			// 
-			this.btn13.Column = 2;
-			this.btn13.Location = new System.Drawing.Point(88, 50);
-			this.btn13.Name = "btn13";
-			this.btn13.Number = "";
-			this.btn13.Row = 1;
-			this.btn13.Size = new System.Drawing.Size(32, 32);
-			this.btn13.TabIndex = 5;
-			this.btn13.TabStop = false;
-			this.btn13.Filled += new tbFilledEventHandler(TextButton_Filled);
-			this.btn13.Cleared += new tbClearedEventHandler(TextButton_Cleared);
+			this.btn12.Column = 2;
+			this.btn12.Location = new System.Drawing.Point(88, 50);
+			this.btn12.Name = "btn12";
+			this.btn12.Number = "";
+			this.btn12.Row = 1;
+			this.btn12.Size = new System.Drawing.Size(32, 32);
+			this.btn12.TabIndex = 5;
+			this.btn12.TabStop = false;
+			this.btn12.Filled += new tbFilledEventHandler(TextButton_Filled);
+			this.btn12.Cleared += new tbClearedEventHandler(TextButton_Cleared);
 			// 
 			// btn11
 			// 
