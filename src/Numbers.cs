@@ -37,12 +37,12 @@ namespace Sudoku.Controls
         /// <summary>
         /// Return the number object using the value given
         /// </summary>
-		public Number ItemByValue(int Number)
+		public Number ItemByValue(int Value)
 		{
             // Shift to a zero-based index: ItemByValue(5) reads List[4], the "5" entry. Values
             // outside 1 to 9 throw in the List indexer.
-            Number = Number - 1;
-            return (Number)(List[Number]);
+            Value = Value - 1;
+            return (Number)(List[Value]);
         }
 
 
