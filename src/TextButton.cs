@@ -261,7 +261,7 @@ namespace Sudoku.Controls
 
                     // The text is measured within the cell width and then centred. A 32-pixel cell
                     // with text measured 20 wide gives Left = (32 - 20) / 2 = 6.
-                    SizeF theSize = g.MeasureString(this.Number, ArialBold, Convert.ToInt32(this.Width));
+                    SizeF theSize = g.MeasureString(this.Number, ArialBold, this.Width);
                     Left = (this.Width - theSize.Width) / 2;
                     Top = (this.Height - theSize.Height) / 2;
                     _format.Alignment = StringAlignment.Center;
