@@ -294,8 +294,7 @@ namespace Sudoku.Controls
 
         private void TextButton_Filled(object sender, KeyDownEventArgs e)
 		{
-            TextButton SenderTextButton;
-            SenderTextButton = (TextButton) sender;
+            TextButton SenderTextButton = (TextButton) sender;
             
             foreach (TextButton FoundTextButton in grpSudoku.Controls)
 			{
@@ -332,8 +331,7 @@ namespace Sudoku.Controls
 
         private void TextButton_Cleared(object sender, KeyDownEventArgs e)
 		{
-            TextButton SenderTextButton;
-            SenderTextButton = (TextButton) sender;
+            TextButton SenderTextButton = (TextButton) sender;
 
             //Bubble to SudokuBox
             ClearedEventArgs CEA = new ClearedEventArgs();

@@ -192,8 +192,7 @@ namespace Sudoku.Controls
 
 		private void Square_Filled(object sender, FilledEventArgs e)
 		{
-			Square SenderSquare;
-		    SenderSquare = (Square) sender;
+			Square SenderSquare = (Square) sender;
 
 			
 			// Every child is cast to Square, so Controls must hold only Squares.

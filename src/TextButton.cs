@@ -256,14 +256,12 @@ namespace Sudoku.Controls
                 using (SolidBrush BlackBrush = new SolidBrush(System.Drawing.Color.Black))
                 {
                     ControlPaint.DrawBorder3D(g, new Rectangle(0, 0, this.Width, this.Height), Border3DStyle.RaisedInner, Border3DSide.All);
-                    float Left = 0f;
-                    float Top = 0f;
 
                     // The text is measured within the cell width and then centred. A 32-pixel cell
                     // with text measured 20 wide gives Left = (32 - 20) / 2 = 6.
                     SizeF theSize = g.MeasureString(this.Number, ArialBold, this.Width);
-                    Left = (this.Width - theSize.Width) / 2;
-                    Top = (this.Height - theSize.Height) / 2;
+                    float Left = (this.Width - theSize.Width) / 2;
+                    float Top = (this.Height - theSize.Height) / 2;
                     _format.Alignment = StringAlignment.Center;
 
                     g.DrawString(this.Number, ArialBold, BlackBrush, new RectangleF(Left, Top, theSize.Width, theSize.Height), _format);
